@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class record_btn : MonoBehaviour
+{	
+	public bool click;
+	public Texture Activ;
+	public Texture IsActiv;
+	public GameObject CAM;
+	
+	public void OnClick()
+	{
+		// Recording cannot start during playback; otherwise any click stops recording.
+		if (!click && !GameObject.Find("btn_play").GetComponent<play_btn>().play) 
+		{
+			CAM.GetComponent<AudioListenerRecorder>().StartRecording();
+			GetComponent<UITexture>().mainTexture = Activ;
+			click = true;
+		}
+		else
+		{
+			CAM.GetComponent<AudioListenerRecorder>().StopRecording();
+			GetComponent<UITexture>().mainTexture = IsActiv;
+			click = false;
+		}
+	}
+	
+	void Start()
+	{
+	}
+	
+	
+	void Update()
+	{
+	}
+}

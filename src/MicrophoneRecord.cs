@@ -185,6 +185,8 @@ public class MicrophoneRecord : MonoBehaviour {
 
 	void SaveClip ()
 	{
+		if (clip2)
+			GameObject.Find("btn_play").GetComponent<AudioSource>().clip = clip2;
 		clip2 = null;
 		nulling ();
 	}

@@ -126,11 +126,11 @@ public class key : MonoBehaviour
 		}
 		// Down only closes and Up only opens the left panel, so repeated presses do not flip it
 		// back.
-		if (Input.GetKeyDown(KeyCode.DownArrow) && GetComponent<TweenLeftPanel>().selec && i == 25)
+		if (i == 25 && Input.GetKeyDown(KeyCode.DownArrow) && GetComponent<TweenLeftPanel>().selec)
 		{
 			GetComponent<TweenLeftPanel>().OnClick();
 		}
-		if (Input.GetKeyDown(KeyCode.UpArrow) && !GetComponent<TweenLeftPanel>().selec && i == 25)
+		if (i == 25 && Input.GetKeyDown(KeyCode.UpArrow) && !GetComponent<TweenLeftPanel>().selec)
 		{
 			GetComponent<TweenLeftPanel>().OnClick();
 		}

@@ -30,9 +30,8 @@ public class play_btn : MonoBehaviour
 	
 	void Update()
 	{
-		// Stops once time*2 passes 99% of the clip length, which is about halfway through the
-		// clip.
-		if (GetComponent<AudioSource>().clip != null && (GetComponent<AudioSource>().time * 2)/ GetComponent<AudioSource>().clip.length > 0.99f)
+		// Stops once time passes 99% of the clip length, near the end of the clip.
+		if (GetComponent<AudioSource>().clip != null && GetComponent<AudioSource>().time / GetComponent<AudioSource>().clip.length > 0.99f)
 		{
 			GetComponent<AudioSource>().Stop();
 			GetComponent<UITexture>().mainTexture = IsActiv;

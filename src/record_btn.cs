@@ -12,13 +12,13 @@ public class record_btn : MonoBehaviour
 		// Recording cannot start during playback; otherwise any click stops recording.
 		if (!click && !GameObject.Find("btn_play").GetComponent<play_btn>().play) 
 		{
-			CAM.GetComponent<AudioListenerRecorder>().StartRecording();
+			CAM.GetComponent<MicrophoneRecord>().StartRecording();
 			GetComponent<UITexture>().mainTexture = Activ;
 			click = true;
 		}
 		else
 		{
-			CAM.GetComponent<AudioListenerRecorder>().StopRecording();
+			CAM.GetComponent<MicrophoneRecord>().StopRecording();
 			GetComponent<UITexture>().mainTexture = IsActiv;
 			click = false;
 		}

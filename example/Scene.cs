@@ -6,11 +6,14 @@ using UnityEngine;
 
 public static class Scene
 {
-	/// <summary>The drum machine: pads, sequencer, clear, recorder, panels, manual, quit.</summary>
+	/// <summary>The drum machine: pads, sequencer, clear, recorder (with pause and resume buttons wired to
+	/// MicrophoneRecord), panels, manual, quit.</summary>
 	public static void BuildDrumMachine()
 	{
 		GameObject cam = Make("Main Camera");
-		cam.AddComponent<MicrophoneRecord>();
+		MicrophoneRecord mic = cam.AddComponent<MicrophoneRecord>();
+		EventDelegate.Add(Make("btn_rec_pause").AddComponent<UIButton>().onClick, mic.Pause);
+		EventDelegate.Add(Make("btn_rec_resume").AddComponent<UIButton>().onClick, mic.Unpause);
 		cam.AddComponent<Resize>().w16_h9 = true;
 		Make("BackButton").AddComponent<BackButton>();
 		for (int i = 1; i <= 20; i++)

@@ -212,7 +212,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				string language = new CultureInfo(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName).EnglishName;
+				string language = CultureInfo.CurrentUICulture.EnglishName.Split(' ')[0];
 				SystemLanguage found;
 				return Enum.TryParse(language, out found) ? found : SystemLanguage.Unknown;
 			}

@@ -104,6 +104,14 @@ public class TemplateTests
 	}
 
 	[Fact]
+	public void MyButtonClickRunsItsDelegates()
+	{
+		Play.Start(Scene.BuildTemplate);
+		Play.Type("click MyButton");
+		Assert.Contains("MyButton: clicked", Play.log.ToString());
+	}
+
+	[Fact]
 	public void ProVersionOpensItsUrlAndOnlyLogsABadOne()
 	{
 		Play.Start(Scene.BuildTemplate);
@@ -155,7 +163,7 @@ public class TemplateTests
 	public void RuntimeUiBuilderSizesSpritesAndWiresItsControls()
 	{
 		Play.Start(Scene.BuildTemplate);
-		Play.Type("click PlayButton", "click MyButton");
+		Play.Type("click PlayButton");
 		Assert.Equal((200, 50), (Play.Get<UISprite>("PlayButton").width, Play.Get<UISprite>("PlayButton").height));
 		Assert.Equal(new Vector3(200, 50, 0).ToString(), Play.Get<BoxCollider>("PlayButton").size.ToString());
 		Assert.Equal((120, 40), (Play.Get<UISprite>("Logo").width, Play.Get<UISprite>("Logo").height));
@@ -168,7 +176,6 @@ public class TemplateTests
 		Assert.Same(GameObject.Find("Menu").transform, Play.Get<UILabel>("Title").rightAnchor.target);
 		string log = Play.log.ToString();
 		Assert.Contains("Click event: PlayButton\nPlayButton pressed", log);
-		Assert.Contains("MyButton: clicked", log);
 		Play.Get<UserInterfaceTemplate>("UIBuilder").CreateSprite(GameObject.Find("Menu"), "Ghost", "missing", true, true, 10);
 		Assert.Contains("Sprite with name Ghost isn't found", Play.log.ToString());
 		Assert.Contains("Check creation params of Ghost", Play.log.ToString());

@@ -82,6 +82,9 @@ public class DropDownPanel : MonoBehaviour
 	{
 		if (ui_fade)
 			ui_fade.GetComponent<BoxCollider> ().enabled = true;
+		// isShowing flips as the slide starts, so a click during the slide reverses it and each open
+		// stays paired with one close.
+		_isShowing = true;
 		BackButton.AddAction(delegate {
 			ClosePanel();
 		});
@@ -89,10 +92,8 @@ public class DropDownPanel : MonoBehaviour
 		// open or close callback.
 		EventDelegate.Set (tween.onFinished, delegate
 		{
-			// isShowing only flips when the tween finishes, so a click during the slide still sees
-			// the old state.
-			_isShowing = true;
-			ui_openCloseButton.tweenTarget.GetComponent<UISprite>().flip = UIBasicSprite.Flip.Vertically;
+			if (ui_openCloseButton)
+				ui_openCloseButton.tweenTarget.GetComponent<UISprite>().flip = UIBasicSprite.Flip.Vertically;
 			if (EventDelegate.IsValid(onOpened)) EventDelegate.Execute(onOpened);
 		});
 		tween.PlayForward();
@@ -104,10 +105,11 @@ public class DropDownPanel : MonoBehaviour
 	{
 		if (ui_fade)
 			ui_fade.GetComponent<BoxCollider> ().enabled = false;
+		_isShowing = false;
 		EventDelegate.Set (tween.onFinished, delegate
 		{
-			_isShowing = false;
-			ui_openCloseButton.tweenTarget.GetComponent<UISprite>().flip = UIBasicSprite.Flip.Nothing;
+			if (ui_openCloseButton)
+				ui_openCloseButton.tweenTarget.GetComponent<UISprite>().flip = UIBasicSprite.Flip.Nothing;
 			if (EventDelegate.IsValid(onClosed)) EventDelegate.Execute(onClosed);
 		});
 		BackButton.RemoveLastAction();

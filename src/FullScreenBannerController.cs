@@ -26,6 +26,8 @@ public class FullScreenBannerController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	    SetBtnsDelegate();
+		// A run that quit while paused leaves the flag set; the pause screen starts hidden.
+		PlayerPrefs.SetInt ("FSPaused", 0);
 
         if (showBannerAfterTime)
         {
@@ -36,6 +38,12 @@ public class FullScreenBannerController : MonoBehaviour {
 
 		AlraTec.Ad.Interstitial.Impression += InterstitialImpression;
 		AlraTec.Ad.Banner.Click += BannerClick;
+	}
+
+	void OnDestroy ()
+	{
+		AlraTec.Ad.Interstitial.Impression -= InterstitialImpression;
+		AlraTec.Ad.Banner.Click -= BannerClick;
 	}
 
 	void BannerClick ()

@@ -69,6 +69,12 @@ public class InterstitialManager : MonoBehaviour {
 		}
 	}
 	
+	void OnDestroy()
+	{
+		AlraTec.AlraTec.ChangeStatus -= ChangeUpdateStatus;
+		AlraTec.AlraTec.EndShowStatus -= EndStatus;
+	}
+
 	void ChangeUpdateStatus(string name, float velosity)
 	{
 		uDialog.SetMessage(name);

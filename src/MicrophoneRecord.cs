@@ -122,7 +122,7 @@ public class MicrophoneRecord : MonoBehaviour {
 		}
 	}
 
-	void MonoToStereo(AudioClip mono, AudioClip stereo, bool killMono)
+	void MonoToStereo(AudioClip mono, ref AudioClip stereo, bool killMono)
 	{
 		float[] mono_data = new float[mono.samples];
 		mono.GetData (mono_data, 0);
@@ -133,7 +133,7 @@ public class MicrophoneRecord : MonoBehaviour {
 			Resources.UnloadUnusedAssets();
 		}
 		
-		float[] stereo_data = new float[mono.samples*2];
+		float[] stereo_data = new float[mono_data.Length*2];
 		
 		for (int i = 0; i < mono_data.Length; i++) 
 		{
@@ -144,7 +144,7 @@ public class MicrophoneRecord : MonoBehaviour {
 		stereo = null;
 		Resources.UnloadUnusedAssets();
 		
-		stereo = AudioClip.Create("RecordedStereo", mono.samples, 2, 44100, false);
+		stereo = AudioClip.Create("RecordedStereo", stereo_data.Length / 2, 2, 44100, false);
 		stereo.SetData(stereo_data,0);
 		stereo_data = null;
 		

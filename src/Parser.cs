@@ -95,16 +95,15 @@ public class Parser : MonoBehaviour {
 			return;
 		}
 
-		// With several languages the device language picks one, falling back to EN. It can pick a
-		// code that is not in build_languages.
+		// With several languages the device language picks a built one, falling back to EN, or to
+		// the first built language when EN is not built.
 		if (build_languages.Count > 1)
 		{
-			Localization.language = "EN";
+			Localization.language = build_languages.Contains("EN") ? "EN" : build_languages[0];
 			for (int i = 0; i < languages.Length; i++)
 			{
-				// English appears three times; the first match returns EN, so GB and AU are never
-				// chosen here.
-				if (Application.systemLanguage == sys_languages[i])
+				// English appears three times; the first of EN, GB and AU that is built is chosen.
+				if (Application.systemLanguage == sys_languages[i] && build_languages.Contains(languages[i]))
 				{
 					Localization.language = languages[i];
 					break;
@@ -112,7 +111,7 @@ public class Parser : MonoBehaviour {
 			}
 		}
 		else
-			Localization.language = languages[GetLangIndex(build_languages[0])];
+			Localization.language = GetLangIndex(build_languages[0]) < 0 ? build_languages[0] : languages[GetLangIndex(build_languages[0])];
 	}
 
 	int GetLangIndex(string lang)

@@ -122,6 +122,7 @@ public class DrumMachineTests
 		Assert.Equal(-300f, Play.Get<Transform>("left_panel").localPosition.x);
 		Assert.False(Play.Shown("left_content"));
 		Assert.Equal(-300f, Play.Get<Transform>("oneshots_panel").localPosition.y);
+		Assert.DoesNotContain("Exception", Play.log.ToString());
 	}
 
 	[Fact]

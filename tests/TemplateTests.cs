@@ -23,6 +23,10 @@ public class TemplateTests
 		Play.Type("click dropdown_button", "wait 0.6", "click fade", "wait 0.6");
 		Assert.False(panel.isShowing);
 		Assert.Contains("drop-down opened\ndrop-down closed\ndrop-down opened\ndrop-down closed", Play.log.ToString());
+		panel.ui_openCloseButton = null;
+		panel.OpenPanel();
+		Play.Type("wait 0.6");
+		Assert.EndsWith("drop-down opened\n", Play.log.ToString());
 	}
 
 	[Fact]
@@ -40,6 +44,7 @@ public class TemplateTests
 	public void InterstitialOrBannerPausesAndResumeRestartsTheTimer()
 	{
 		Play.Start(Scene.BuildTemplate);
+		PlayerPrefs.SetInt("FSPaused", 1);
 		Play.Type("click btn_banner", "click btn_banner");
 		Assert.True(Play.Shown("PauseScreen"));
 		Assert.Equal(2, Play.log.ToString().Split("pause action").Length);
@@ -52,6 +57,10 @@ public class TemplateTests
 		Assert.False(Play.Shown("PauseScreen"));
 		Play.Type("wait 1.1");
 		Assert.True(Play.Shown("PauseScreen"));
+		Play.Type("click Resume");
+		Object.Destroy(GameObject.Find("FullScreenBanner"));
+		Play.Type("banner");
+		Assert.False(Play.Shown("PauseScreen"));
 	}
 
 	[Fact]
@@ -71,6 +80,11 @@ public class TemplateTests
 		Assert.False(Play.Shown("ProgressBar"));
 		Play.Type("wait 1.5");
 		Assert.False(Play.Shown("UpdatePopup"));
+		Play.Start(Scene.BuildTemplate);
+		Play.Type("wait 0.1");
+		Object.Destroy(GameObject.Find("InterstitialManager"));
+		Play.Type("wait 1");
+		Assert.Equal("Connecting", Play.Get<UILabel>("Message").text);
 	}
 
 	[Fact]
@@ -127,6 +141,7 @@ public class TemplateTests
 	[Theory]
 	[InlineData("ru-RU", "RU")]
 	[InlineData("sv-SE", "EN")]
+	[InlineData("fr-FR", "EN")]
 	public void SeveralBuildLanguagesArePickedByTheDeviceLanguage(string culture, string language)
 	{
 		CultureInfo.CurrentUICulture = new CultureInfo(culture);
@@ -152,6 +167,11 @@ public class TemplateTests
 			Play.Type("wait 0.1");
 			Assert.Equal("DE", Localization.language);
 			Assert.Contains("Language KR is not avaliable", Play.log.ToString());
+			File.WriteAllText(Path.Combine(Resources.folder, "ProjectInfo.json"), "{\"availableLanguages\": [\"NL\"]}");
+			File.WriteAllText(Path.Combine(Resources.folder, "BuildParams.json"), "{\"language\": [\"NL\"]}");
+			Play.Start(Scene.BuildTemplate);
+			Play.Type("wait 0.1");
+			Assert.Equal("NL", Localization.language);
 		}
 		finally
 		{

@@ -111,7 +111,10 @@ public class Parser : MonoBehaviour {
 			}
 		}
 		else
-			Localization.language = GetLangIndex(build_languages[0]) < 0 ? build_languages[0] : languages[GetLangIndex(build_languages[0])];
+		{
+			int index = GetLangIndex(build_languages[0]);
+			Localization.language = index < 0 ? build_languages[0] : languages[index];
+		}
 	}
 
 	int GetLangIndex(string lang)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Records from the first microphone at 44100 Hz. A pause ends the current clip, and the recorded
-/// parts are joined into clip2.
+/// parts are joined into one clip.
 /// </summary>
 public class MicrophoneRecord : MonoBehaviour {
 
@@ -14,10 +14,10 @@ public class MicrophoneRecord : MonoBehaviour {
 	private string deviceName;
 
 	private AudioClip clip;
-	private AudioClip clip2;
+	private AudioClip joinedClip;
 
 	private float recordingTime;
-	private float pauserTime;
+	private float partTime;
 
 	public bool Init()
 	{
@@ -42,7 +42,7 @@ public class MicrophoneRecord : MonoBehaviour {
 	void Start () {
 		Paused = false;
 		Recording = false;
-		clip2 = null;
+		joinedClip = null;
 		nulling ();
 	}
 
@@ -53,7 +53,7 @@ public class MicrophoneRecord : MonoBehaviour {
 			if (recordingTime + 0.1f < MaxRecordingTime)
 			{
 				recordingTime += Time.deltaTime;
-				pauserTime += Time.deltaTime;
+				partTime += Time.deltaTime;
 			}
 			else
 				StopRecording ();
@@ -71,19 +71,19 @@ public class MicrophoneRecord : MonoBehaviour {
 	{
 		if(clip)
 		{  
-			if(clip2)
+			if(joinedClip)
 			{
-				float[] dat = new float[clip2.samples*2+44100];
-				clip2.GetData(dat,0);
+				float[] dat = new float[joinedClip.samples*2+44100];
+				joinedClip.GetData(dat,0);
                 
-				clip2 = null;
+				joinedClip = null;
 				Resources.UnloadUnusedAssets();
                 
 				// Sample count of the part since the last pause, at 44100 samples per second.
-				int len = (int)(44100.0f * (pauserTime));
+				int len = (int)(44100.0f * partTime);
 				
-				float[] trimmer = new float[len];
-				clip.GetData (trimmer, 0);
+				float[] partData = new float[len];
+				clip.GetData (partData, 0);
 				
 				nulling();
 	                
@@ -91,13 +91,13 @@ public class MicrophoneRecord : MonoBehaviour {
 	                
 				// The joined clip is built as 2 channels at 22050 Hz, so one block of 44100 floats
 				// per second is split into samples of two.
-				clip2 = AudioClip.Create("RecordedSound", (dat.Length+len-22050)/ 2, 2, 22050, false);
+				joinedClip = AudioClip.Create("RecordedSound", (dat.Length+len-22050)/ 2, 2, 22050, false);
 				
-				clip2.SetData(dat, 0);
-				clip2.SetData(trimmer, clip2.samples - ((len+22050)/ 2)-1);
+				joinedClip.SetData(dat, 0);
+				joinedClip.SetData(partData, joinedClip.samples - ((len+22050)/ 2)-1);
 	                
 				dat = null;
-				trimmer = null;
+				partData = null;
 	                
 				nulling();
 			}
@@ -112,9 +112,9 @@ public class MicrophoneRecord : MonoBehaviour {
                 
 				clip.GetData(dat,0);
                 
-				clip2 = AudioClip.Create("RecordedSound", dat.Length / 2, 2, 22050, false);
+				joinedClip = AudioClip.Create("RecordedSound", dat.Length / 2, 2, 22050, false);
                 
-				clip2.SetData(dat, 0);
+				joinedClip.SetData(dat, 0);
                 
 				dat = null;
 				nulling();
@@ -156,12 +156,12 @@ public class MicrophoneRecord : MonoBehaviour {
 		if (Recording)
 		{
 			// The frame that triggered the pause is not counted, with at least 0.05 s kept.
-			pauserTime = Mathf.Clamp(pauserTime-Time.deltaTime, 0.05f, pauserTime);
+			partTime = Mathf.Clamp(partTime-Time.deltaTime, 0.05f, partTime);
 
 			Microphone.End(deviceName);
 			Paused = true;
 			TrimClip();
-			pauserTime = 0;
+			partTime = 0;
 		}
 	}
 
@@ -169,7 +169,7 @@ public class MicrophoneRecord : MonoBehaviour {
 	{
 		if (Recording)
 		{
-			// Each resume starts a new microphone clip; TrimClip joins it to clip2 at the next
+			// Each resume starts a new microphone clip; TrimClip joins it to joinedClip at the next
 			// pause or stop.
 			clip = Microphone.Start(deviceName, false , MaxRecordingTime ,44100);
 			Paused = false;
@@ -185,9 +185,9 @@ public class MicrophoneRecord : MonoBehaviour {
 
 	void SaveClip ()
 	{
-		if (clip2)
-			GameObject.Find("btn_play").GetComponent<AudioSource>().clip = clip2;
-		clip2 = null;
+		if (joinedClip)
+			GameObject.Find("btn_play").GetComponent<AudioSource>().clip = joinedClip;
+		joinedClip = null;
 		nulling ();
 	}
 
@@ -196,10 +196,10 @@ public class MicrophoneRecord : MonoBehaviour {
 		if (Init ()) 
 		{
 			nulling();
-			clip2 = null;
+			joinedClip = null;
 			clip = Microphone.Start (deviceName, false, MaxRecordingTime, 44100);
 			recordingTime = 0;
-			pauserTime = 0;
+			partTime = 0;
 			Recording = true;
 		}
 	}

@@ -75,10 +75,10 @@ public class InterstitialManager : MonoBehaviour {
 		AlraTec.AlraTec.EndShowStatus -= EndStatus;
 	}
 
-	void ChangeUpdateStatus(string name, float velosity)
+	void ChangeUpdateStatus(string status, float speed)
 	{
-		uDialog.SetMessage(name);
-		uDialog.SetProgressSpinTime(velosity);
+		uDialog.SetMessage(status);
+		uDialog.SetProgressSpinTime(speed);
 	}
 
 	void EndStatus()

@@ -46,11 +46,11 @@ public class UIUpdatePopup : MonoBehaviour {
 		mMessage.text = text;
 	}
 
-	public void SetProgressSpinTime(float time)
+	public void SetProgressSpinTime(float speed)
 	{
 		// Speed is turned into seconds per turn; e.g. 0.5 gives a 2-second rotation. Zero would
 		// divide by zero.
-		progress.duration = 1f/time;
+		progress.duration = 1f/speed;
 	}
 
 	public void HideBar()

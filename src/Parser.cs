@@ -111,22 +111,6 @@ public class Parser : MonoBehaviour {
 			}
 		}
 		else
-		{
-			int index = GetLangIndex(build_languages[0]);
-			Localization.language = index < 0 ? build_languages[0] : languages[index];
-		}
-	}
-
-	int GetLangIndex(string lang)
-	{
-		for (int i = 0; i < languages.Length; i++)
-		{
-			if (lang == languages[i])
-			{
-				return i; 
-			}
-		}
-		
-		return -1;
+			Localization.language = build_languages[0];
 	}
 }
